@@ -594,6 +594,8 @@ namespace AxRControl
 
 
 
+    public delegate void _IRemoteCEvents_OnChangeResolutionEventHandler(object sender, _IRemoteCEvents_OnChangeResolutionEvent e);
+
     /// <summary>
     ///      OnChangeResolution Event class.
     /// </summary>
@@ -617,6 +619,8 @@ namespace AxRControl
         }
     }
 
+    public delegate void _IRemoteCEvents_OnFileReceiveCancelEventHandler(object sender, _IRemoteCEvents_OnFileReceiveCancelEvent e);
+
     /// <summary>
     ///      OnFileReceiveCancel Event class.
     /// </summary>
@@ -631,6 +635,8 @@ namespace AxRControl
             this.bstrFileName = bstrFileName;
         }
     }
+
+    public delegate void _IRemoteCEvents_OnFileReceiveFinishEventHandler(object sender, _IRemoteCEvents_OnFileReceiveFinishEvent e);
 
     /// <summary>
     ///      OnFileReceiveFinish Event class.
@@ -647,6 +653,8 @@ namespace AxRControl
         }
     }
 
+    public delegate void _IRemoteCEvents_OnFileTransferCancelEventHandler(object sender, _IRemoteCEvents_OnFileTransferCancelEvent e);
+
     /// <summary>
     ///      OnFileTransferCancel Event class.
     /// </summary>
@@ -662,6 +670,8 @@ namespace AxRControl
         }
     }
 
+    public delegate void _IRemoteCEvents_OnFileTransferFinishEventHandler(object sender, _IRemoteCEvents_OnFileTransferFinishEvent e);
+
     /// <summary>
     ///      OnFileTransferFinish Event class.
     /// </summary>
@@ -676,6 +686,8 @@ namespace AxRControl
             this.bstrFileName = bstrFileName;
         }
     }
+
+    public delegate void _IRemoteCEvents_OnFileReceiveEventHandler(object sender, _IRemoteCEvents_OnFileReceiveEvent e);
 
     /// <summary>
     ///      OnFileReceive Event class.
@@ -706,6 +718,8 @@ namespace AxRControl
         }
     }
 
+    public delegate void _IRemoteCEvents_OnFileTransferEventHandler(object sender, _IRemoteCEvents_OnFileTransferEvent e);
+
     /// <summary>
     ///      OnFileTransfer Event class.
     /// </summary>
@@ -735,6 +749,8 @@ namespace AxRControl
         }
     }
 
+    public delegate void _IRemoteCEvents_OnReceiveCustomEventEventHandler(object sender, _IRemoteCEvents_OnReceiveCustomEventEvent e);
+
     /// <summary>
     ///      OnReceiveCustomEvent Event class.
     /// </summary>
@@ -754,6 +770,8 @@ namespace AxRControl
             this.bstrInfomation = bstrInfomation;
         }
     }
+
+    public delegate void _IRemoteCEvents_MouseEventEventHandler(object sender, _IRemoteCEvents_MouseEventEvent e);
 
     /// <summary>
     ///      MouseEvent Event class.
@@ -779,6 +797,8 @@ namespace AxRControl
             this.mouseEvent = mouseEvent;
         }
     }
+
+    public delegate void _IRemoteCEvents_UpdateAreaEventHandler(object sender, _IRemoteCEvents_UpdateAreaEvent e);
 
     /// <summary>
     ///      UpdateArea Event class.
