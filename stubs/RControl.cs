@@ -1,9 +1,15 @@
 // Stand-in for the type library of the remote-control ActiveX control that AxCRemoteC hosts
-// (CLSID 2a515fcd-c0e9-4f38-9c77-2949514366f2). That control can't be had on this machine, so
-// this file declares only the members that src/AxRControl.cs calls.
+// (CLSID 2a515fcd-c0e9-4f38-9c77-2949514366f2), and for that control itself (class RemoteC).
+// Neither can be had on this machine, so this file declares only the members that
+// src/AxRControl.cs calls.
 namespace RControl
 {
     using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+    using System.Windows.Forms;
 
     public enum WHATTODO
     {
@@ -11,6 +17,10 @@ namespace RControl
 
     public enum MOUSEE
     {
+        LeftButtonDown,
+        LeftButtonUp,
+        RightButtonDown,
+        RightButtonUp
     }
 
     public interface IRemoteC
@@ -64,5 +74,285 @@ namespace RControl
         void UpdateArea(int x1, int y1, int width, int height);
         void Disconnect();
         void Connected();
+    }
+
+    /// <summary>
+    /// Stand-in for the remote-control ActiveX control. The remote machine is this machine, and
+    /// the other side of a session is another RemoteC in this process: Connect pairs with the
+    /// control that waits on the port, and nothing goes over the network. Every callback is
+    /// raised on all advised sinks, on the caller's thread.
+    /// </summary>
+    [Guid("2a515fcd-c0e9-4f38-9c77-2949514366f2")]
+    public class RemoteC : Control, IRemoteC, IConnectionPointContainer, IConnectionPoint
+    {
+        private static readonly Dictionary<short, RemoteC> waiting = new Dictionary<short, RemoteC>();
+
+        private readonly Dictionary<int, _IRemoteCEvents> sinks = new Dictionary<int, _IRemoteCEvents>();
+        private int lastCookie;
+        private RemoteC peer;
+        private bool stretchMode;
+
+        public int Frames { get; private set; }
+        public int ReceivedBytes { get; private set; }
+        public bool Operation { get; set; }
+        public string License { private get; set; }
+        public bool PureUDP { get; set; }
+        public object DefaultPath { get; set; }
+        public bool SupportDropFile { get; set; }
+        public string InternalServer { get; set; }
+        public WHATTODO ReceiveAction { get; set; }
+
+        public bool StretchMode
+        {
+            get { return stretchMode; }
+            set { stretchMode = value; Invalidate(); }
+        }
+
+        public bool Connecting
+        {
+            get { return peer != null || waiting.ContainsValue(this); }
+        }
+
+        public int RemoteScreenWidth
+        {
+            get { return peer == null ? 0 : Screen.PrimaryScreen.Bounds.Width; }
+        }
+
+        public int RemoteScreenHeight
+        {
+            get { return peer == null ? 0 : Screen.PrimaryScreen.Bounds.Height; }
+        }
+
+        public object Picture
+        {
+            get { return GetPictureEx(0, 0, (short)RemoteScreenWidth, (short)RemoteScreenHeight); }
+        }
+
+        public bool Recording
+        {
+            get { return false; }
+        }
+
+        public void ReceiveConnection(short uPort)
+        {
+            waiting[uPort] = this;
+        }
+
+        public void StopReceivingConnection()
+        {
+            foreach (short port in new List<short>(waiting.Keys))
+                if (waiting[port] == this)
+                    waiting.Remove(port);
+        }
+
+        /// <summary>
+        /// Pairs with the control waiting on the port; the address is not dialled.
+        /// </summary>
+        public void Connect(string bstrIP, short uPort, string bstrText, string bstrUserName, string bstrPassword)
+        {
+            RemoteC host;
+            if (!waiting.TryGetValue(uPort, out host))
+            {
+                Raise(sink => sink.Disconnect());
+                return;
+            }
+            waiting.Remove(uPort);
+            peer = host;
+            host.peer = this;
+            host.Raise(sink => sink.Connected());
+            Raise(sink => sink.Connected());
+            int width = RemoteScreenWidth, height = RemoteScreenHeight;
+            Raise(sink => sink.OnChangeResolution(width, height));
+            Raise(sink => sink.UpdateArea(0, 0, width, height));
+            Invalidate();
+        }
+
+        public void Break()
+        {
+            RemoteC other = peer;
+            if (other == null)
+                return;
+            peer = null;
+            other.peer = null;
+            other.Raise(sink => sink.Disconnect());
+            Raise(sink => sink.Disconnect());
+            other.Invalidate();
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Captures that part of this machine's screen as the delivered picture.
+        /// </summary>
+        public object GetPictureEx(short x, short y, short width, short height)
+        {
+            if (peer == null || width <= 0 || height <= 0)
+                return null;
+            Bitmap picture = CaptureScreen(new Rectangle(x, y, width, height));
+            Frames++;
+            ReceivedBytes += width * height * 4;
+            return picture;
+        }
+
+        public void ZeroFrames()
+        {
+            Frames = 0;
+        }
+
+        public void ZeroReceivedBytes()
+        {
+            ReceivedBytes = 0;
+        }
+
+        public void SetMessageText(object bstrMessage, int textColor)
+        {
+            Text = Convert.ToString(bstrMessage);
+            ForeColor = ColorTranslator.FromOle(textColor);
+            Invalidate();
+        }
+
+        public void SendUnlockingScreen()
+        {
+        }
+
+        public void SendLockingScreen()
+        {
+        }
+
+        public void SendCtrlAltDelete()
+        {
+        }
+
+        public void ClearQueue()
+        {
+        }
+
+        public bool RetrieveFile(object bstrRemote, object bstrLocal, bool bReplace)
+        {
+            return false;
+        }
+
+        public bool SendFileTo(object bstrLocal, object bstrRemote, bool replaceExists)
+        {
+            return false;
+        }
+
+        public bool StartRecord(string bstrFileName)
+        {
+            return false;
+        }
+
+        public void StopRecord()
+        {
+        }
+
+        public void SendCustomEvent(int lEventID, string bstrInfo)
+        {
+        }
+
+        public void FindConnectionPoint(ref Guid riid, out IConnectionPoint ppCP)
+        {
+            if (riid != typeof(_IRemoteCEvents).GUID)
+                throw new ArgumentException("No connection point for " + riid);
+            ppCP = this;
+        }
+
+        public void Advise(object pUnkSink, out int pdwCookie)
+        {
+            pdwCookie = ++lastCookie;
+            sinks.Add(pdwCookie, (_IRemoteCEvents)pUnkSink);
+        }
+
+        public void Unadvise(int dwCookie)
+        {
+            sinks.Remove(dwCookie);
+        }
+
+        public void EnumConnectionPoints(out IEnumConnectionPoints ppEnum)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void GetConnectionInterface(out Guid pIID)
+        {
+            pIID = typeof(_IRemoteCEvents).GUID;
+        }
+
+        public void GetConnectionPointContainer(out IConnectionPointContainer ppCPC)
+        {
+            ppCPC = this;
+        }
+
+        public void EnumConnections(out IEnumConnections ppEnum)
+        {
+            throw new NotSupportedException();
+        }
+
+        private void Raise(Action<_IRemoteCEvents> callback)
+        {
+            foreach (_IRemoteCEvents sink in new List<_IRemoteCEvents>(sinks.Values))
+                callback(sink);
+        }
+
+        private static Bitmap CaptureScreen(Rectangle area)
+        {
+            Bitmap picture = new Bitmap(area.Width, area.Height);
+            using (Graphics graphics = Graphics.FromImage(picture))
+                graphics.CopyFromScreen(area.Location, Point.Empty, area.Size);
+            return picture;
+        }
+
+        /// <summary>
+        /// Paints the remote screen while connected, stretched to the window or at its own size,
+        /// and the window's Text over it in its ForeColor.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (peer != null)
+                using (Bitmap screen = CaptureScreen(new Rectangle(0, 0, RemoteScreenWidth, RemoteScreenHeight)))
+                    e.Graphics.DrawImage(screen, stretchMode ? ClientRectangle : new Rectangle(Point.Empty, screen.Size));
+            using (Brush brush = new SolidBrush(ForeColor))
+                e.Graphics.DrawString(Text, Font, brush, 0, 0);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            RaiseMouseEvent(e, MOUSEE.LeftButtonDown, MOUSEE.RightButtonDown);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            RaiseMouseEvent(e, MOUSEE.LeftButtonUp, MOUSEE.RightButtonUp);
+        }
+
+        /// <summary>
+        /// With Operation on in a session, a left or right button raises MouseEvent at the point in
+        /// remote-screen pixels.
+        /// </summary>
+        private void RaiseMouseEvent(MouseEventArgs e, MOUSEE left, MOUSEE right)
+        {
+            if (!Operation || peer == null || (e.Button != MouseButtons.Left && e.Button != MouseButtons.Right))
+                return;
+            int x = e.X, y = e.Y;
+            if (stretchMode)
+            {
+                x = x * RemoteScreenWidth / ClientSize.Width;
+                y = y * RemoteScreenHeight / ClientSize.Height;
+            }
+            MOUSEE kind = e.Button == MouseButtons.Left ? left : right;
+            Raise(sink => sink.MouseEvent(x, y, kind));
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                StopReceivingConnection();
+                Break();
+            }
+            base.Dispose(disposing);
+        }
     }
 }
