@@ -7,6 +7,8 @@ namespace RControl
     using System;
     using System.Collections.Generic;
     using System.Drawing;
+    using System.Drawing.Imaging;
+    using System.IO;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
     using System.Windows.Forms;
@@ -91,6 +93,7 @@ namespace RControl
         private int lastCookie;
         private RemoteC peer;
         private bool stretchMode;
+        private FileStream record;
 
         public int Frames { get; private set; }
         public int ReceivedBytes { get; private set; }
@@ -130,7 +133,7 @@ namespace RControl
 
         public bool Recording
         {
-            get { return false; }
+            get { return record != null; }
         }
 
         public void ReceiveConnection(short uPort)
@@ -164,6 +167,7 @@ namespace RControl
             int width = RemoteScreenWidth, height = RemoteScreenHeight;
             Raise(sink => sink.OnChangeResolution(width, height));
             Raise(sink => sink.UpdateArea(0, 0, width, height));
+            host.Invalidate();
             Invalidate();
         }
 
@@ -190,6 +194,11 @@ namespace RControl
             Bitmap picture = CaptureScreen(new Rectangle(x, y, width, height));
             Frames++;
             ReceivedBytes += width * height * 4;
+            if (record != null)
+            {
+                picture.Save(record, ImageFormat.Png);
+                record.Flush();
+            }
             return picture;
         }
 
@@ -212,41 +221,116 @@ namespace RControl
 
         public void SendUnlockingScreen()
         {
+            ShowOnPeer("Screen unlocked");
         }
 
         public void SendLockingScreen()
         {
+            ShowOnPeer("Screen locked");
         }
 
         public void SendCtrlAltDelete()
         {
+            ShowOnPeer("Ctrl+Alt+Del received");
         }
 
+        /// <summary>
+        /// Transfers run at once, so there is never a queued one to drop.
+        /// </summary>
         public void ClearQueue()
         {
         }
 
         public bool RetrieveFile(object bstrRemote, object bstrLocal, bool bReplace)
         {
-            return false;
+            return peer != null && Transfer(peer, this, bstrRemote, bstrLocal, bReplace);
         }
 
         public bool SendFileTo(object bstrLocal, object bstrRemote, bool replaceExists)
         {
-            return false;
+            return peer != null && Transfer(this, peer, bstrLocal, bstrRemote, replaceExists);
         }
 
+        /// <summary>
+        /// While in a session, appends each delivered picture to the file as PNG until StopRecord.
+        /// </summary>
         public bool StartRecord(string bstrFileName)
         {
-            return false;
+            StopRecord();
+            if (peer == null)
+                return false;
+            try
+            {
+                record = File.Create(bstrFileName);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            return true;
         }
 
         public void StopRecord()
         {
+            if (record != null)
+                record.Dispose();
+            record = null;
         }
 
         public void SendCustomEvent(int lEventID, string bstrInfo)
         {
+            if (peer != null)
+                peer.Raise(sink => sink.OnReceiveCustomEvent(lEventID, bstrInfo));
+        }
+
+        /// <summary>
+        /// Copies a file of the sending side to the receiving side (a relative destination under
+        /// the receiver's DefaultPath) in 64 KiB chunks, raising the progress callbacks on both
+        /// after each chunk. A cancel from either deletes the partial copy.
+        /// </summary>
+        private static bool Transfer(RemoteC sender, RemoteC receiver, object source, object destination, bool replace)
+        {
+            string from = Convert.ToString(source);
+            string to = Path.Combine(Convert.ToString(receiver.DefaultPath), Convert.ToString(destination));
+            if (!File.Exists(from) || (File.Exists(to) && !replace))
+                return false;
+            bool cancel = false;
+            using (FileStream input = File.OpenRead(from))
+            using (FileStream output = File.Create(to))
+            {
+                byte[] chunk = new byte[64 * 1024];
+                do
+                {
+                    int read = input.Read(chunk, 0, chunk.Length);
+                    output.Write(chunk, 0, read);
+                    receiver.ReceivedBytes += read;
+                    int percent = input.Length == 0 ? 100 : (int)(input.Position * 100 / input.Length);
+                    sender.Raise(sink => sink.OnFileTransfer(from, percent, ref cancel));
+                    receiver.Raise(sink => sink.OnFileReceive(to, percent, ref cancel));
+                }
+                while (!cancel && input.Position < input.Length);
+            }
+            if (cancel)
+            {
+                File.Delete(to);
+                sender.Raise(sink => sink.OnFileTransferCancel(from));
+                receiver.Raise(sink => sink.OnFileReceiveCancel(to));
+            }
+            else
+            {
+                sender.Raise(sink => sink.OnFileTransferFinish(from));
+                receiver.Raise(sink => sink.OnFileReceiveFinish(to));
+            }
+            return true;
+        }
+
+        private void ShowOnPeer(string message)
+        {
+            if (peer != null)
+            {
+                peer.Text = message;
+                peer.Invalidate();
+            }
         }
 
         public void FindConnectionPoint(ref Guid riid, out IConnectionPoint ppCP)
@@ -351,6 +435,7 @@ namespace RControl
             {
                 StopReceivingConnection();
                 Break();
+                StopRecord();
             }
             base.Dispose(disposing);
         }

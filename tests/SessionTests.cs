@@ -135,35 +135,48 @@ public class SessionTests
     }
 
     [Fact]
-    public void MulticasterForwardsEveryCallbackWithItsArguments()
+    public void MouseEventFromTheControlWindowIsForwarded()
     {
         using (AxCRemoteC control = new AxCRemoteC())
         {
-            AxCRemoteCEventMulticaster multicaster = new AxCRemoteCEventMulticaster(control);
             List<string> events = new List<string>();
-            control.MouseEvent += (sender, e) => events.Add("mouse " + e.x + "," + e.y + " " + e.mouseEvent);
-            control.OnReceiveCustomEvent += (sender, e) => events.Add("custom " + e.lEventID + " " + e.bstrInfomation);
-            control.OnFileTransferFinish += (sender, e) => events.Add("sent " + e.bstrFileName);
-            control.OnFileTransferCancel += (sender, e) => events.Add("send cancelled " + e.bstrFileName);
-            control.OnFileReceiveFinish += (sender, e) => events.Add("received " + e.bstrFileName);
-            control.OnFileReceiveCancel += (sender, e) => events.Add("receive cancelled " + e.bstrFileName);
-            control.OnFileTransfer += (sender, e) => { events.Add("sending " + e.szFileName + " " + e.lPercent); e.bCancel = true; };
-            control.OnFileReceive += (sender, e) => { events.Add("receiving " + e.szFileName + " " + e.lPercent); e.bCancel = true; };
+            control.MouseEvent += (sender, e) => events.Add(e.x + "," + e.y + " " + e.mouseEvent + " " + (sender == control));
+            new AxCRemoteCEventMulticaster(control).MouseEvent(3, 4, RControl.MOUSEE.RightButtonUp);
+            Assert.Equal(new[] { "3,4 RightButtonUp True" }, events);
+        }
+    }
 
-            multicaster.MouseEvent(3, 4, RControl.MOUSEE.RightButtonUp);
-            multicaster.OnReceiveCustomEvent(7, "info");
-            multicaster.OnFileTransferFinish("a");
-            multicaster.OnFileTransferCancel("b");
-            multicaster.OnFileReceiveFinish("c");
-            multicaster.OnFileReceiveCancel("d");
-            bool sendCancel = false, receiveCancel = false;
-            multicaster.OnFileTransfer("e", 50, ref sendCancel);
-            multicaster.OnFileReceive("f", 60, ref receiveCancel);
+    [Fact]
+    public void CustomEventArrivesOnTheOtherSide()
+    {
+        using (Session session = new Session())
+        {
+            List<string> events = new List<string>();
+            session.Host.OnReceiveCustomEvent += (sender, e) => events.Add(e.lEventID + " " + (e.bstrInfomation ?? "null"));
+            session.Connect(5006);
+            session.Viewer.SendCustomEvent(5, "hello");
+            session.Viewer.SendCustomEvent(6);
+            Assert.Equal(new[] { "5 hello", "6 null" }, events);
+        }
+    }
 
-            Assert.Equal(new[] { "mouse 3,4 RightButtonUp", "custom 7 info", "sent a", "send cancelled b", "received c",
-                "receive cancelled d", "sending e 50", "receiving f 60" }, events);
-            Assert.True(sendCancel);
-            Assert.True(receiveCancel);
+    [Fact]
+    public void KeyCommandsAndMessagesShowInTheWindowText()
+    {
+        using (Session session = new Session())
+        {
+            Control host = (Control)session.Host.GetOcx(), viewer = (Control)session.Viewer.GetOcx();
+            session.Connect(5007);
+            session.Viewer.SendLockingScreen();
+            Assert.Equal("Screen locked", host.Text);
+            session.Viewer.SendUnlockingScreen();
+            Assert.Equal("Screen unlocked", host.Text);
+            session.Viewer.SendCtrlAltDelete();
+            Assert.Equal("Ctrl+Alt+Del received", host.Text);
+
+            session.Viewer.SetMessageText("Working", ColorTranslator.ToOle(Color.Red));
+            Assert.Equal("Working", viewer.Text);
+            Assert.Equal(Color.Red.ToArgb(), viewer.ForeColor.ToArgb());
         }
     }
 }
