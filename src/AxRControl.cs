@@ -73,7 +73,7 @@ namespace AxRControl
                     throw new InvalidActiveXStateException("Picture", ActiveXInvokeKind.PropertyGet);
                 // Converts the control's stdole IPictureDisp into a System.Drawing.Image with the
                 // AxHost helper.
-                return (Image)GetPictureFromIPicture(ocx.Picture);
+                return GetPictureFromIPicture(ocx.Picture);
             }
         }
 
@@ -451,7 +451,7 @@ namespace AxRControl
         {
             if (ocx == null)
                 throw new AxHost.InvalidActiveXStateException("GetPictureEx", AxHost.ActiveXInvokeKind.MethodInvoke);
-            return (Image)GetPictureFromIPicture(ocx.GetPictureEx(x, y, width, height));
+            return GetPictureFromIPicture(ocx.GetPictureEx(x, y, width, height));
         }
 
         public virtual void Break()
