@@ -852,32 +852,27 @@ namespace AxRControl
         /// </summary>
         public virtual void OnChangeResolution(int lWidth, int lHeight)
         {
-            _IRemoteCEvents_OnChangeResolutionEvent e = new _IRemoteCEvents_OnChangeResolutionEvent(lWidth, lHeight);
-            parent.RaiseOnOnChangeResolution(parent, e);
+            parent.RaiseOnOnChangeResolution(parent, new _IRemoteCEvents_OnChangeResolutionEvent(lWidth, lHeight));
         }
 
         public virtual void OnFileReceiveCancel(string bstrFileName)
         {
-            _IRemoteCEvents_OnFileReceiveCancelEvent e = new _IRemoteCEvents_OnFileReceiveCancelEvent(bstrFileName);
-            parent.RaiseOnOnFileReceiveCancel(parent, e);
+            parent.RaiseOnOnFileReceiveCancel(parent, new _IRemoteCEvents_OnFileReceiveCancelEvent(bstrFileName));
         }
 
         public virtual void OnFileReceiveFinish(string bstrFileName)
         {
-            _IRemoteCEvents_OnFileReceiveFinishEvent e = new _IRemoteCEvents_OnFileReceiveFinishEvent(bstrFileName);
-            parent.RaiseOnOnFileReceiveFinish(parent, e);
+            parent.RaiseOnOnFileReceiveFinish(parent, new _IRemoteCEvents_OnFileReceiveFinishEvent(bstrFileName));
         }
 
         public virtual void OnFileTransferCancel(string bstrFileName)
         {
-            _IRemoteCEvents_OnFileTransferCancelEvent e = new _IRemoteCEvents_OnFileTransferCancelEvent(bstrFileName);
-            parent.RaiseOnOnFileTransferCancel(parent, e);
+            parent.RaiseOnOnFileTransferCancel(parent, new _IRemoteCEvents_OnFileTransferCancelEvent(bstrFileName));
         }
 
         public virtual void OnFileTransferFinish(string bstrFileName)
         {
-            _IRemoteCEvents_OnFileTransferFinishEvent e = new _IRemoteCEvents_OnFileTransferFinishEvent(bstrFileName);
-            parent.RaiseOnOnFileTransferFinish(parent, e);
+            parent.RaiseOnOnFileTransferFinish(parent, new _IRemoteCEvents_OnFileTransferFinishEvent(bstrFileName));
         }
 
         /// <summary>
@@ -907,20 +902,17 @@ namespace AxRControl
 
         public virtual void OnReceiveCustomEvent(int lEventID, string bstrInfomation)
         {
-            _IRemoteCEvents_OnReceiveCustomEventEvent e = new _IRemoteCEvents_OnReceiveCustomEventEvent(lEventID, bstrInfomation);
-            parent.RaiseOnOnReceiveCustomEvent(parent, e);
+            parent.RaiseOnOnReceiveCustomEvent(parent, new _IRemoteCEvents_OnReceiveCustomEventEvent(lEventID, bstrInfomation));
         }
 
         public virtual void MouseEvent(int x, int y, RControl.MOUSEE mouseEvent)
         {
-            _IRemoteCEvents_MouseEventEvent e = new _IRemoteCEvents_MouseEventEvent(x, y, mouseEvent);
-            parent.RaiseOnMouseEvent(parent, e);
+            parent.RaiseOnMouseEvent(parent, new _IRemoteCEvents_MouseEventEvent(x, y, mouseEvent));
         }
 
         public virtual void UpdateArea(int x1, int y1, int width, int height)
         {
-            _IRemoteCEvents_UpdateAreaEvent e = new _IRemoteCEvents_UpdateAreaEvent(x1, y1, width, height);
-            parent.RaiseOnUpdateArea(parent, e);
+            parent.RaiseOnUpdateArea(parent, new _IRemoteCEvents_UpdateAreaEvent(x1, y1, width, height));
         }
 
         /// <summary>
@@ -928,14 +920,12 @@ namespace AxRControl
         /// </summary>
         public virtual void Disconnect()
         {
-            EventArgs e = new EventArgs();
-            parent.RaiseOnDisconnect(parent, e);
+            parent.RaiseOnDisconnect(parent, new EventArgs());
         }
 
         public virtual void Connected()
         {
-            EventArgs e = new EventArgs();
-            parent.RaiseOnConnected(parent, e);
+            parent.RaiseOnConnected(parent, new EventArgs());
         }
 
 
